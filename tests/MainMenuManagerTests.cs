@@ -1,0 +1,19 @@
+using UnityEngine;
+using Xunit;
+
+public class MainMenuManagerTests : GameTest
+{
+    [Fact]
+    public void AFirstLaunchWritesTheDefaultsAndTheStarterBundleIsCollected()
+    {
+        ToMenu(collect: false);
+        Assert.True(On("firstTimePanel"));
+        Assert.Equal(new[] { 1, 1, 1, 6 }, new[] { Pref("MUSIC"), Pref("SOUND"), Pref("PRIMARYWEAPON"), Pref("SECONDARYWEAPON") });
+        Assert.Equal("MP5", PlayerPrefs.GetString("PRIMARYEQUIPPEDWEAPON"));
+        Press<MainMenuManager>(menu => menu._CollectFirstTimeRewardButton());
+        Assert.False(On("firstTimePanel"));
+        Assert.True(On("mainMenuPanel"));
+        Assert.Equal(new[] { 200, 20, 5, 5, 80 }, new[] { Pref("CASH"), Pref("GOLD"), Pref("GRENADE"), Pref("HEALTHKIT"), Pref("ENERGY") });
+        Assert.Equal(new[] { "200", "20", "80" }, new[] { Text("cashText"), Text("goldText"), Text("energyText") });
+    }
+}
