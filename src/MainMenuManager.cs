@@ -321,6 +321,18 @@ public class MainMenuManager : MonoBehaviour
         ShowPanel(levelSelectionPanel);
     }
 
+    // method is attached to the level buttons on level selection panel
+    public void _LevelButton(int level)
+    {
+        MusicController.Instance.PlayButtonSound();
+        // Level 1 is always open; GameManager and the unlock levels purchase open the others.
+        if (level == 1 || PlayerPrefs.GetInt("LEVEL-" + level).Equals(1))
+        {
+            PlayerPrefs.SetInt("SELECTEDLEVELINDEX", level);
+            ShowPanel(missionSelectionPanel);
+        }
+    }
+
     // method is attached to the rate button on main menu
     public void _RateButton()
     {

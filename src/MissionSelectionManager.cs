@@ -1,5 +1,6 @@
 using System.Collections;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
@@ -364,6 +365,7 @@ public class MissionSelectionManager : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         energyAnim.SetActive(false);
         ShowPanel(loadingPanel);
+        SceneManager.LoadSceneAsync("GamePlay");
     }
 
     //Start Button

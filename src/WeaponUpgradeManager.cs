@@ -2929,8 +2929,8 @@ public class WeaponUpgradeManager : MonoBehaviour
 
 
 
-			// Same step structure as the other pairs. The amounts written in this block are what
-			// is taken from the balance for C46 and DragonOv.
+			// Same step structure as the other pairs, at the prices UpdateText shows for C46 and DragonOv:
+			// 600, 1000 and 1400 cash, then 60 and 80 gold. Burst costs 120 gold.
 			case "C46":
 			case "DragonOv":
 
@@ -2945,7 +2945,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 		        {
 		            case 0:
 
-		            if (PlayerPrefs.GetInt ("CASH") >= 500)
+		            if (PlayerPrefs.GetInt ("CASH") >= 600)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -2959,7 +2959,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 								) + "DAMAGELEVEL"
 							) + 1
 						);
-		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 500);
+		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 600);
 		                MainMenuManager.Instance.UpdateText();
 		            }
 
@@ -2977,7 +2977,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 1:
 
-                    if (PlayerPrefs.GetInt ("CASH") >= 900)
+                    if (PlayerPrefs.GetInt ("CASH") >= 1000)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -2991,7 +2991,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 								) + "DAMAGELEVEL"
 							) + 1
 						);
-		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 900);
+		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 1000);
 		                MainMenuManager.Instance.UpdateText();
 		            }
 
@@ -3009,7 +3009,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 2:
 
-                    if (PlayerPrefs.GetInt ("CASH") >= 1200)
+                    if (PlayerPrefs.GetInt ("CASH") >= 1400)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3023,7 +3023,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 								) + "DAMAGELEVEL"
 							) + 1
 						);
-		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 1200);
+		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 1400);
 		                MainMenuManager.Instance.UpdateText();
 		            }
 
@@ -3040,7 +3040,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
 
                     case 3:
-                    if (PlayerPrefs.GetInt ("GOLD") > 50)
+                    if (PlayerPrefs.GetInt ("GOLD") > 60)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3054,7 +3054,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 								) + "DAMAGELEVEL"
 							) + 1
 						);
-		                PlayerPrefs.SetInt ("GOLD", PlayerPrefs.GetInt ("GOLD") - 50);
+		                PlayerPrefs.SetInt ("GOLD", PlayerPrefs.GetInt ("GOLD") - 60);
 		                MainMenuManager.Instance.UpdateText();
 		            }
 
@@ -3070,7 +3070,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
 
                     case 4:
-                    if (PlayerPrefs.GetInt ("GOLD") > 70)
+                    if (PlayerPrefs.GetInt ("GOLD") > 80)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3084,7 +3084,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 								) + "DAMAGELEVEL"
 							) + 1
 						);
-		                PlayerPrefs.SetInt ("GOLD", PlayerPrefs.GetInt ("GOLD") - 70);
+		                PlayerPrefs.SetInt ("GOLD", PlayerPrefs.GetInt ("GOLD") - 80);
 		                MainMenuManager.Instance.UpdateText();
 		            }
 
@@ -3143,7 +3143,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 		        {
 		            case 0:
 
-		            if (PlayerPrefs.GetInt ("CASH") >= 500)
+		            if (PlayerPrefs.GetInt ("CASH") >= 600)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3157,7 +3157,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 								) + "BULLETSLEVEL"
 							) + 1
 						);
-		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 500);
+		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 600);
 		                MainMenuManager.Instance.UpdateText();
 		            }
 
@@ -3175,7 +3175,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 1:
 
-                    if (PlayerPrefs.GetInt ("CASH") >= 900)
+                    if (PlayerPrefs.GetInt ("CASH") >= 1000)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3189,7 +3189,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 								) + "BULLETSLEVEL"
 							) + 1
 						);
-		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 900);
+		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 1000);
 		                MainMenuManager.Instance.UpdateText();
 
 		            }
@@ -3207,7 +3207,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 2:
 
-                    if (PlayerPrefs.GetInt ("CASH") >= 1200)
+                    if (PlayerPrefs.GetInt ("CASH") >= 1400)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3221,7 +3221,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 								) + "BULLETSLEVEL"
 							) + 1
 						);
-		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 1200);
+		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 1400);
 		                MainMenuManager.Instance.UpdateText();
 		            }
 
@@ -3239,7 +3239,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 3:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 50)
+                    if (PlayerPrefs.GetInt ("GOLD") > 60)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3253,7 +3253,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 								) + "BULLETSLEVEL"
 							) + 1
 						);
-		                PlayerPrefs.SetInt ("GOLD", PlayerPrefs.GetInt ("GOLD") - 50);
+		                PlayerPrefs.SetInt ("GOLD", PlayerPrefs.GetInt ("GOLD") - 60);
 		                MainMenuManager.Instance.UpdateText();
 		            }
 
@@ -3271,7 +3271,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 4:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 70)
+                    if (PlayerPrefs.GetInt ("GOLD") > 80)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3285,7 +3285,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 								) + "BULLETSLEVEL"
 							) + 1
 						);
-		                PlayerPrefs.SetInt ("GOLD", PlayerPrefs.GetInt ("GOLD") - 70);
+		                PlayerPrefs.SetInt ("GOLD", PlayerPrefs.GetInt ("GOLD") - 80);
 		                MainMenuManager.Instance.UpdateText();
 		            }
 
@@ -3308,7 +3308,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 		        {
 		            case 0:
 
-		            if (PlayerPrefs.GetInt ("CASH") >= 500)
+		            if (PlayerPrefs.GetInt ("CASH") >= 600)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3322,7 +3322,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 								) + "RANGELEVEL"
 							) + 1
 						);
-		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 500);
+		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 600);
 		                MainMenuManager.Instance.UpdateText();
 
 		            }
@@ -3341,7 +3341,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 1:
 
-                    if (PlayerPrefs.GetInt ("CASH") >= 900)
+                    if (PlayerPrefs.GetInt ("CASH") >= 1000)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3355,7 +3355,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 								) + "RANGELEVEL"
 							) + 1
 						);
-		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 900);
+		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 1000);
 		                MainMenuManager.Instance.UpdateText();
 
 		            }
@@ -3372,7 +3372,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
 
                     case 2:
-                    if (PlayerPrefs.GetInt ("CASH") >= 1200)
+                    if (PlayerPrefs.GetInt ("CASH") >= 1400)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3386,7 +3386,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 								) + "RANGELEVEL"
 							) + 1
 						);
-		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 1200);
+		                PlayerPrefs.SetInt ("CASH", PlayerPrefs.GetInt ("CASH") - 1400);
 		                MainMenuManager.Instance.UpdateText();
 
 		            }
@@ -3404,7 +3404,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 3:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 50)
+                    if (PlayerPrefs.GetInt ("GOLD") > 60)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3418,7 +3418,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 								) + "RANGELEVEL"
 							) + 1
 						);
-		                PlayerPrefs.SetInt ("GOLD", PlayerPrefs.GetInt ("GOLD") - 50);
+		                PlayerPrefs.SetInt ("GOLD", PlayerPrefs.GetInt ("GOLD") - 60);
 		                MainMenuManager.Instance.UpdateText();
 		            }
 
@@ -3435,7 +3435,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 4:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 70)
+                    if (PlayerPrefs.GetInt ("GOLD") > 80)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3449,7 +3449,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 								) + "RANGELEVEL"
 							) + 1
 						);
-		                PlayerPrefs.SetInt ("GOLD", PlayerPrefs.GetInt ("GOLD") - 70);
+		                PlayerPrefs.SetInt ("GOLD", PlayerPrefs.GetInt ("GOLD") - 80);
 		                MainMenuManager.Instance.UpdateText();
 		            }
 

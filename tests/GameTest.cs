@@ -29,6 +29,17 @@ public abstract class GameTest
         if (collect) Press<MainMenuManager>(menu => menu._CollectFirstTimeRewardButton());
     }
 
+    // From the menu through level selection and the briefing's Start into the mission.
+    protected static void ToMission(int level)
+    {
+        ToMenu();
+        PlayerPrefs.SetInt("LEVEL-" + level, 1);
+        Press<MainMenuManager>(menu => menu._PlayButton());
+        Press<MainMenuManager>(menu => menu._LevelButton(level));
+        Press<MissionSelectionManager>(briefing => briefing._StartButton());
+        Host.Run(1f);
+    }
+
     protected static T Script<T>() where T : Component =>
         Host.Objects.Select(go => go.GetComponent<T>()).First(script => script != null);
 
