@@ -29,6 +29,14 @@ public abstract class GameTest
         if (collect) Press<MainMenuManager>(menu => menu._CollectFirstTimeRewardButton());
     }
 
+    // Another visit to the menu, its Start run.
+    protected static void LoadMenu()
+    {
+        SceneManager.LoadScene("MainMenu");
+        Host.Frame();
+        Host.Frame();
+    }
+
     // From the menu through level selection and the briefing's Start into the mission.
     protected static void ToMission(int level)
     {
