@@ -13,12 +13,13 @@ using UnityEngine.UI;
 
 public static class Program
 {
-    static Dictionary<string, string> shown = new Dictionary<string, string>();
+    static Dictionary<string, string> shown;
 
     public static void Main(string[] args)
     {
         Scenes.Register();
         Host.Reset(args.Length > 0 ? args[0] : "playerprefs.txt");
+        shown = State();
         // A new scene's objects are compared with how they were built.
         Host.SceneBuilt += () =>
         {

@@ -82,6 +82,11 @@ public class GameManagerTests : GameTest
         Assert.Equal(3, Pref("ASSUALTPROMOTION"));
         Assert.Contains("ad video", Host.Lines);
         Assert.Equal(0, Time.timeScale);
+        Press<GameManager>(game => game.PurchaseUnlockMK16());
+        Press<GameManager>(game => game.PurchaseUnlockDragonOv());
+        Assert.Contains("purchase mk16 refused", Host.Lines);
+        Assert.Contains("purchase dragonov refused", Host.Lines);
+        Assert.Equal(new[] { 0, 0 }, new[] { Pref("MK16"), Pref("DragonOv") });
         Press<GameManager>(game => game._CloseButton());
         Assert.False(On("assualtPromotionPanel"));
     }
