@@ -343,6 +343,15 @@ public class MainMenuManager : MonoBehaviour
     // method is attached to the share button on main menu
     public void _ShareButton()
     {
+        // Android's share sheet with the store page that _RateButton opens.
+        AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
+        AndroidJavaObject intent = new AndroidJavaObject("android.content.Intent");
+        intent.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
+        intent.Call<AndroidJavaObject>("setType", "text/plain");
+        intent.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), "https://play.google.com/store/apps/details?id=" + Application.identifier);
+        AndroidJavaObject chooser = intentClass.CallStatic<AndroidJavaObject>("createChooser", intent, "Share");
+        AndroidJavaObject currentActivity = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
+        currentActivity.Call("startActivity", chooser);
     }
 
     // method is attached to the more button on main menu
@@ -674,8 +683,9 @@ public class MainMenuManager : MonoBehaviour
             PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") - 15);
             PlayerPrefs.SetInt("ENERGY", PlayerPrefs.GetInt("ENERGY") + 50);
             UpdateText();
-            // Returning through _BackToMainMenu replaces every listed panel and shows the
-            // character. The energy shop panel is in that list, so it closes too.
+            // _BackFromEnergyShopButton switches the panel underneath back on and closes the
+            // energy shop; then _BackToMainMenu replaces every listed panel and shows the character.
+            _BackFromEnergyShopButton();
             _BackToMainMenu();
         }
         else

@@ -116,6 +116,22 @@ public class MainMenuManagerTests : GameTest
     }
 
     [Fact]
+    public void BuyingEnergyOverABriefingLeavesItWorkingForTheNextLevel()
+    {
+        ToMenu();
+        PlayerPrefs.SetInt("LEVEL-2", 1);
+        PlayerPrefs.SetInt("ASSUALTPROMOTION", 1);
+        Press<MainMenuManager>(menu => menu._PlayButton());
+        Press<MainMenuManager>(menu => menu._LevelButton(1));
+        Press<MainMenuManager>(menu => menu._EnergyShopButton());
+        Press<MainMenuManager>(menu => menu._BuyEnergyButton());
+        Press<MainMenuManager>(menu => menu._PlayButton());
+        Press<MainMenuManager>(menu => menu._LevelButton(2));
+        Assert.Equal("Mission 2", Text("missionNumberText"));
+        Assert.True(On("primaryWeapons[0]") && On("secondaryWeapons[5]"));
+    }
+
+    [Fact]
     public void TheMegaPackIsOfferedOnTheEleventhVisitUnlessBothWeaponsAreOwned()
     {
         ToMenu();
@@ -152,9 +168,11 @@ public class MainMenuManagerTests : GameTest
     }
 
     [Fact]
-    public void RateMoreAndPrivacyOpenTheirAddresses()
+    public void RateMoreAndPrivacyOpenTheirAddressesAndShareSendsTheStorePage()
     {
         ToMenu();
+        Press<MainMenuManager>(menu => menu._ShareButton());
+        Assert.Equal("share https://play.google.com/store/apps/details?id=" + Application.identifier, Host.Lines[^1]);
         Press<MainMenuManager>(menu => menu._RateButton());
         Press<MainMenuManager>(menu => menu._MoreButton());
         Press<MainMenuManager>(menu => menu._PrivacyButton());
