@@ -11,7 +11,7 @@ namespace UnityEngine
     {
         protected readonly string className;
         string action, type;
-        AndroidJavaObject chosenIntent;
+        internal AndroidJavaObject chosenIntent;
         readonly Dictionary<string, object> extras = new Dictionary<string, object>();
 
         public AndroidJavaObject(string className, params object[] args)
@@ -40,9 +40,6 @@ namespace UnityEngine
             if (intent != null && intent.action == "android.intent.action.SEND")
                 Host.Write("share " + intent.extras["android.intent.extra.TEXT"]);
         }
-
-        protected static AndroidJavaObject Chooser(AndroidJavaObject intent) =>
-            new AndroidJavaObject("android.content.Intent") { chosenIntent = intent };
     }
 
     public class AndroidJavaClass : AndroidJavaObject
@@ -64,7 +61,7 @@ namespace UnityEngine
         {
             if (className + "." + methodName != "android.content.Intent.createChooser")
                 throw new NotSupportedException(className + "." + methodName);
-            return (T)(object)Chooser((AndroidJavaObject)args[0]);
+            return (T)(object)new AndroidJavaObject("android.content.Intent") { chosenIntent = (AndroidJavaObject)args[0] };
         }
     }
 }

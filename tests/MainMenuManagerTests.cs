@@ -96,27 +96,7 @@ public class MainMenuManagerTests : GameTest
     }
 
     [Fact]
-    public void EnergyCostsFifteenGoldElseTheGoldShopOpens()
-    {
-        ToMenu();
-        Press<MainMenuManager>(menu => menu._EnergyShopButton());
-        Press<MainMenuManager>(menu => menu._BuyEnergyButton());
-        Assert.Equal(new[] { 5, 130 }, new[] { Pref("GOLD"), Pref("ENERGY") });
-        Assert.Equal("130", Text("energyText"));
-        Assert.False(On("energyShopPanel"));
-        Assert.True(On("mainMenuPanel"));
-
-        PlayerPrefs.SetInt("GOLD", 14);
-        Press<MainMenuManager>(menu => menu._EnergyShopButton());
-        Press<MainMenuManager>(menu => menu._BuyEnergyButton());
-        Assert.Equal(new[] { 14, 130 }, new[] { Pref("GOLD"), Pref("ENERGY") });
-        Assert.True(On("goldShopPanel") && On("energyShopPanel"));
-        Press<MainMenuManager>(menu => menu._BackFromGoldShopButton());
-        Assert.False(On("goldShopPanel") || On("energyShopPanel"));
-    }
-
-    [Fact]
-    public void BuyingEnergyOverABriefingLeavesItWorkingForTheNextLevel()
+    public void EnergyCostsFifteenGoldAndLeavesThePanelUnderneathWorkingElseTheGoldShopOpens()
     {
         ToMenu();
         PlayerPrefs.SetInt("LEVEL-2", 1);
@@ -125,10 +105,22 @@ public class MainMenuManagerTests : GameTest
         Press<MainMenuManager>(menu => menu._LevelButton(1));
         Press<MainMenuManager>(menu => menu._EnergyShopButton());
         Press<MainMenuManager>(menu => menu._BuyEnergyButton());
+        Assert.Equal(new[] { 5, 130 }, new[] { Pref("GOLD"), Pref("ENERGY") });
+        Assert.Equal("130", Text("energyText"));
+        Assert.False(On("energyShopPanel"));
+        Assert.True(On("mainMenuPanel"));
         Press<MainMenuManager>(menu => menu._PlayButton());
         Press<MainMenuManager>(menu => menu._LevelButton(2));
         Assert.Equal("Mission 2", Text("missionNumberText"));
         Assert.True(On("primaryWeapons[0]") && On("secondaryWeapons[5]"));
+
+        PlayerPrefs.SetInt("GOLD", 14);
+        Press<MainMenuManager>(menu => menu._EnergyShopButton());
+        Press<MainMenuManager>(menu => menu._BuyEnergyButton());
+        Assert.Equal(new[] { 14, 130 }, new[] { Pref("GOLD"), Pref("ENERGY") });
+        Assert.True(On("goldShopPanel") && On("energyShopPanel"));
+        Press<MainMenuManager>(menu => menu._BackFromGoldShopButton());
+        Assert.False(On("goldShopPanel") || On("energyShopPanel"));
     }
 
     [Fact]
