@@ -1931,10 +1931,10 @@ public class GameManager : MonoBehaviour
                 // The gold paid here matches the text below. Any change must update both lines
                 // together.
                 PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") + 390);
-                PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") + 12);
+                PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") + 50);
 
                 cashRewardText.text = "390";
-                goldRewardText.text = "12";
+                goldRewardText.text = "50";
                 break;
             case 25:
                 if (remainingTime >= 0 && headShots >= 6)

@@ -421,6 +421,7 @@ public class MissionSelectionManager : MonoBehaviour
     //Secondary Upgrade Button
     public void _UpgradeSecondaryWeaponButton()
     {
+        MusicController.Instance.PlayButtonSound();
         PlayerPrefs.SetString("SELECTEDWEAPONFORUPGRADE", PlayerPrefs.GetString("SECONDARYEQUIPPEDWEAPON"));
         ShowPanel(weaponUpgradePanel);
     }

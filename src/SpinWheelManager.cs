@@ -28,6 +28,7 @@ public class SpinWheelManager : MonoBehaviour
     void OnDisable()
     {
         rewardPanel.SetActive(false);
+        spinning = false;
     }
 
     void Start()

@@ -1435,7 +1435,7 @@ public class WeaponUpgradeManager : MonoBehaviour
                     // Steps 3 and 4 are paid in gold. A shortfall opens the gold store instead of
                     // the cash store.
                     case 3:
-                    if (PlayerPrefs.GetInt ("GOLD") > 30)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 30)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -1467,7 +1467,7 @@ public class WeaponUpgradeManager : MonoBehaviour
                     // The last step for sale. Success raises the level to 5, and after that this
                     // switch has no matching case.
                     case 4:
-                    if (PlayerPrefs.GetInt ("GOLD") > 40)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 40)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -1506,7 +1506,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 		        {
 		            case 0:
 
-		            if (PlayerPrefs.GetInt ("GOLD") > 30)
+		            if (PlayerPrefs.GetInt ("GOLD") >= 30)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -1638,7 +1638,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 3:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 30)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 30)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -1669,7 +1669,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
 
                     case 4:
-                    if (PlayerPrefs.GetInt ("GOLD") > 40)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 40)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -1797,7 +1797,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 3:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 30)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 30)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -1829,7 +1829,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 4:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 40)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 40)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -1971,7 +1971,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
 
                     case 3:
-                    if (PlayerPrefs.GetInt ("GOLD") > 40)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 40)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -2001,7 +2001,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
 
                     case 4:
-                    if (PlayerPrefs.GetInt ("GOLD") > 60)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 60)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -2039,7 +2039,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 		        {
 		            case 0:
 
-		            if (PlayerPrefs.GetInt ("GOLD") > 50)
+		            if (PlayerPrefs.GetInt ("GOLD") >= 50)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -2173,7 +2173,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 3:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 40)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 40)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -2204,7 +2204,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
 
                     case 4:
-                    if (PlayerPrefs.GetInt ("GOLD") > 60)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 60)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -2338,7 +2338,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 3:
 
-                    if (PlayerPrefs.GetInt ("GOLD") >40)
+                    if (PlayerPrefs.GetInt ("GOLD") >=40)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -2369,7 +2369,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 4:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 60)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 60)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -2503,7 +2503,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
 
                     case 3:
-                    if (PlayerPrefs.GetInt ("GOLD") > 50)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 50)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -2533,7 +2533,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
 
                     case 4:
-                    if (PlayerPrefs.GetInt ("GOLD") > 70)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 70)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -2570,7 +2570,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 		        {
 		            case 0:
 
-		            if (PlayerPrefs.GetInt ("GOLD") > 80)
+		            if (PlayerPrefs.GetInt ("GOLD") >= 80)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -2704,7 +2704,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 3:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 50)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 50)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -2736,7 +2736,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 4:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 70)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 70)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -2869,7 +2869,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 3:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 50)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 50)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -2900,7 +2900,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 4:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 70)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 70)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3040,7 +3040,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
 
                     case 3:
-                    if (PlayerPrefs.GetInt ("GOLD") > 60)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 60)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3070,7 +3070,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
 
                     case 4:
-                    if (PlayerPrefs.GetInt ("GOLD") > 80)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 80)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3109,7 +3109,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 		        {
 		            case 0:
 
-		            if (PlayerPrefs.GetInt ("GOLD") > 120)
+		            if (PlayerPrefs.GetInt ("GOLD") >= 120)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3239,7 +3239,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 3:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 60)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 60)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3271,7 +3271,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 4:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 80)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 80)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3404,7 +3404,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 3:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 60)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 60)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3435,7 +3435,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 4:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 80)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 80)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3577,7 +3577,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 3:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 70)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 70)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3608,7 +3608,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
 
                     case 4:
-                    if (PlayerPrefs.GetInt ("GOLD") > 100)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 100)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3646,7 +3646,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 		        {
 		            case 0:
 
-		            if (PlayerPrefs.GetInt ("GOLD") > 150)
+		            if (PlayerPrefs.GetInt ("GOLD") >= 150)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3780,7 +3780,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 3:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 70)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 70)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3812,7 +3812,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 4:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 100)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 100)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3945,7 +3945,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
                     case 3:
 
-                    if (PlayerPrefs.GetInt ("GOLD") > 70)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 70)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());
@@ -3975,7 +3975,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
 
                     case 4:
-                    if (PlayerPrefs.GetInt ("GOLD") > 100)
+                    if (PlayerPrefs.GetInt ("GOLD") >= 100)
 		            {
 	                    MusicController.Instance.PlayPowerUpSound();
 	                    StartCoroutine(ShowBurstParticle());

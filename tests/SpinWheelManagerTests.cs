@@ -42,6 +42,16 @@ public class SpinWheelManagerTests : GameTest
         Assert.Equal(before + amounts[prize - 1], Pref(key));
         Assert.False(On("rewardPanel"));
 
+        // Leaving mid-spin keeps what the spin cost, and the next spin still turns.
+        PlayerPrefs.SetInt("GOLD", 20);
+        Press<SpinWheelManager>(wheel => wheel._SpinButton());
+        Press<MainMenuManager>(menu => menu._BackToMainMenu());
+        Press<MainMenuManager>(menu => menu._SpinWheelButton());
+        Press<SpinWheelManager>(wheel => wheel._SpinButton());
+        Assert.Equal(0, Pref("GOLD"));
+        Host.Run(5.1f);
+        Assert.True(On("rewardPanel"));
+
         PlayerPrefs.SetInt("GOLD", 9);
         Press<SpinWheelManager>(wheel => wheel._SpinButton());
         Assert.Equal(9, Pref("GOLD"));

@@ -46,7 +46,7 @@ public class WeaponUpgradeManagerTests : GameTest
         ToMenu();
         PlayerPrefs.SetInt("CASH", 650);
         PlayerPrefs.SetInt("MP5BULLETSLEVEL", 3);
-        PlayerPrefs.SetInt("GOLD", 31);
+        PlayerPrefs.SetInt("GOLD", 30);
         Upgrade("MP5");
         Press<WeaponUpgradeManager>(upgrade => upgrade._UpgradeButton());
         Assert.Equal(new[] { 2, 50 }, new[] { Pref("MP5DAMAGELEVEL"), Pref("CASH") });
@@ -56,10 +56,10 @@ public class WeaponUpgradeManagerTests : GameTest
 
         Press<WeaponUpgradeManager>(upgrade => upgrade._BulletButton());
         Press<WeaponUpgradeManager>(upgrade => upgrade._UpgradeButton());
-        Assert.Equal(new[] { 4, 1 }, new[] { Pref("MP5BULLETSLEVEL"), Pref("GOLD") });
+        Assert.Equal(new[] { 4, 0 }, new[] { Pref("MP5BULLETSLEVEL"), Pref("GOLD") });
         Assert.Equal("40", Text("priceText"));
         Press<WeaponUpgradeManager>(upgrade => upgrade._UpgradeButton());
-        Assert.Equal(new[] { 4, 1 }, new[] { Pref("MP5BULLETSLEVEL"), Pref("GOLD") });
+        Assert.Equal(new[] { 4, 0 }, new[] { Pref("MP5BULLETSLEVEL"), Pref("GOLD") });
         Assert.True(On("goldShopPanel"));
     }
 
