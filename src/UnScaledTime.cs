@@ -23,10 +23,10 @@ public class UnScaledTime : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float realtimeSinceStartup = Time.realtimeSinceStartup - (float)lastTime;
+        float realDeltaTime = Time.realtimeSinceStartup - (float)lastTime;
         // Simulate with restart false adds this frame's real time to the existing particles
         // instead of starting over.
-        particle.Simulate(realtimeSinceStartup, true, false);
+        particle.Simulate(realDeltaTime, true, false);
         lastTime = Time.realtimeSinceStartup;
     }
 }
