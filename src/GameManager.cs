@@ -94,10 +94,9 @@ public class GameManager : MonoBehaviour
         UpdateText();
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
-            string level = "LevelStart";
             Dictionary<string, object> parameters = new Dictionary<string, object>();
             parameters.Add("V22Level", PlayerPrefs.GetInt("SELECTEDLEVELINDEX"));
-            AnalyticsEvent.Custom(level, parameters);
+            AnalyticsEvent.Custom("LevelStart", parameters);
         }
     }
 
@@ -1008,13 +1007,12 @@ public class GameManager : MonoBehaviour
     {
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
-            string level = "LevelComplete";
             Dictionary<string, object> parameters = new Dictionary<string, object>();
             parameters.Add("V22Level", PlayerPrefs.GetInt("SELECTEDLEVELINDEX"));
             // "Death" counts failures since the last completion. It is sent with this event and
             // then reset, so each completion reports the retries it took.
             parameters.Add("Death", PlayerPrefs.GetInt("Death"));
-            AnalyticsEvent.Custom(level, parameters);
+            AnalyticsEvent.Custom("LevelComplete", parameters);
         }
         PlayerPrefs.SetInt("Death", 0);
         // Setting this flag stops the countdown in Update, so the time used for grading cannot
@@ -2273,7 +2271,6 @@ public class GameManager : MonoBehaviour
 
         while (!operation.isDone)
         {
-            float progress = Mathf.Clamp01(operation.progress / 0.9f);
             yield return null;
         }
     }

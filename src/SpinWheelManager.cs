@@ -49,8 +49,7 @@ public class SpinWheelManager : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("FREESPIN").Equals(0))
         {
-            string a = PlayerPrefs.GetString("SPINTIME");
-            DateTime oldDate = Convert.ToDateTime(a);
+            DateTime oldDate = Convert.ToDateTime(PlayerPrefs.GetString("SPINTIME"));
 
             DateTime newDate = DateTime.Now;
 

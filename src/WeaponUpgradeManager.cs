@@ -256,7 +256,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
 		// The same string is the on-screen name, the key for the switches and the prefix of every
 		// level key. Renaming a weapon therefore detaches it from its saved levels.
-		weaponNameText.text = PlayerPrefs.GetString ("SELECTEDWEAPONFORUPGRADE")+"";
+		weaponNameText.text = PlayerPrefs.GetString ("SELECTEDWEAPONFORUPGRADE");
 
         // Fill is level × 0.2, so level 3 gives 0.6. The label is rebuilt from the fill (fill ×
         // 5), so level 3 reads 3 of 5. fillAmount is clamped to 0..1, so a level above 5 still
@@ -268,7 +268,7 @@ public class WeaponUpgradeManager : MonoBehaviour
 
         // The burst level is used as the fill without scaling. Level 0 is empty, level 1 is full,
         // and anything higher is clamped to full.
-        burstFillBar.fillAmount = (float)PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "BURSTLEVEL");
+        burstFillBar.fillAmount = PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "BURSTLEVEL");
         // The label reads 0/1 or 1/1, taken from the fill.
         burstFillBar.transform.Find("Text").GetComponent<Text>().text = burstFillBar.fillAmount + "/1";
 
